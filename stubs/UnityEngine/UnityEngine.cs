@@ -170,7 +170,6 @@ namespace UnityEngine
         public static void NewScene() {
             GameObject.scene.Clear();
             Screen.SetResolution(1024, 768, false, 60);
-            Input.Hold(new KeyCode[0]);
             Application.isPlaying = true;
         }
 
@@ -200,9 +199,6 @@ namespace UnityEngine
             Transform t = body.transform;
             t.position.x += body.velocity.x * deltaTime;
             t.position.y += body.velocity.y * deltaTime;
-            if (box == null) {
-                return;
-            }
             foreach (BoxCollider2D wall in walls) {
                 Vector2 overlap = box.Overlap(wall);
                 if (overlap.x <= 0 || overlap.y <= 0) {
